@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Linq;
+using System.Management;
+using System.Text.RegularExpressions;
+
+namespace ST5540BackUpApp
+{
+    /// <summary>通信クラス</summary>
+    /// <remarks>通信処理の基底クラスです</remarks>
+    public class Communication
+    {
+        /// <summary>受信メッセージ</summary>
+        public string RcvMsg = "";
+
+        /// <summary>接続</summary>
+        /// <param name="val1">接続先</param>
+        /// <returns></returns>
+        public virtual bool Connect(string val1)
+        {
+            // Every method in this base class returns false, so a derived class must override it
+            // for it to succeed.
+            return false;
+        }
+
+        /// <summary>切断</summary>
+        public virtual bool Disconnect()
+        {
+            return false;
+        }
+
+        /// <summary>メッセージ送信</summary>
+        public virtual bool SendMsg(string val1)
+        {
+            return false;
+        }
+
+        /// <summary>メッセージ受信</summary>
+        public virtual bool ReceiveMsg(long val1, bool NoTIMEOUT)
+        {
+            return false;
+        }
+
+        /// <summary>クエリ送信</summary>
+        public virtual bool SendQueryMsg(string val1, long Val2, bool NoTIMEOUT = false)
+        {
+            return false;
+        }
+
+        /// <summary>GetDeviceNames_ALL</summary>
+        /// <remarks>GetDeviceNames_ALL</remarks>
+        public static System.Collections.ArrayList GetDeviceNames_ALL()
+        {
+            List<string> deviceNameList = new List<string>();
+            // This case-sensitive match finds "COM" anywhere in the name, not only a "(COMn)"
+            // suffix, so some devices without a port number are listed too.
+            Regex regex = new Regex(@"COM");
+            var searcher = new ManagementClass("Win32_PnPEntity");
+            foreach (ManagementObject device in searcher.GetInstances())
+            {
+                var name = device.GetPropertyValue("Name");
+                // Some PnP entities have no Name, and those are skipped.
+                if (name != null)
+                {
+                    var deviceName = name.ToString();
+                    if (regex.IsMatch(deviceName))
+                    {
+                        deviceNameList.Add(deviceName);
+                    }
+                }
+            }
+
+            // OrderBy is a stable sort, so names with equal port strings keep the order WMI
+            // returned them in.
+            var sortedDeviceNameList = deviceNameList.OrderBy(deviceName => GetComportNo(deviceName));
+
+            var tempArraylist = new System.Collections.ArrayList();
+            foreach (string itemvalue in sortedDeviceNameList)
+            {
+                tempArraylist.Add(itemvalue);
+            }
+
+            return (tempArraylist);
+        }
+
+        /// <summary>COMポート名取得</summary>
+        /// <param name="comportname">デバイス名</param>
+        /// <returns>COMポート名</returns>
+        public static string GetComportNo(string comportname)
+        {
+            // Sorting uses this string, so ports order as text: "COM10" comes before "COM2". A
+            // name with no "(COMn)" part gives just "COM" and sorts first.
+            string pattern = @"(\(COM)(?<portNo>[0-9]+)(\))";
+            return "COM" + Regex.Match(comportname, pattern).Groups["portNo"].Value;
+        }
+    }
+}
