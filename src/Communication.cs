@@ -52,9 +52,8 @@ namespace ST5540BackUpApp
         public static System.Collections.ArrayList GetDeviceNames_ALL()
         {
             List<string> deviceNameList = new List<string>();
-            // This case-sensitive match finds "COM" anywhere in the name, not only a "(COMn)"
-            // suffix, so some devices without a port number are listed too.
-            Regex regex = new Regex(@"COM");
+            // Only names holding the "(COMn)" port that GetComportNo reads are listed.
+            Regex regex = new Regex(@"\(COM[0-9]+\)");
             var searcher = new ManagementClass("Win32_PnPEntity");
             foreach (ManagementObject device in searcher.GetInstances())
             {
