@@ -59,7 +59,7 @@ namespace ST5540BackUpApp.Tests
             Assert.Equal("/dev/null (COM10)", devices[1]);
             Assert.Equal("COM", Communication.GetComportNo("COMX"));
         }
-    
+
         [Fact]
         public void MainWindowConnectsSendsASettingQueriesItAndDisconnects()
         {
