@@ -14,9 +14,9 @@ namespace ST5540BackUpApp
         public string RcvMsg = "";
 
         /// <summary>接続</summary>
-        /// <param name="val1">接続先</param>
+        /// <param name="port">接続先</param>
         /// <returns></returns>
-        public virtual bool Connect(string val1)
+        public virtual bool Connect(string port)
         {
             // Every method in this base class returns false, so a derived class must override it
             // for it to succeed.
@@ -30,19 +30,19 @@ namespace ST5540BackUpApp
         }
 
         /// <summary>メッセージ送信</summary>
-        public virtual bool SendMsg(string val1)
+        public virtual bool SendMsg(string SndMsg)
         {
             return false;
         }
 
         /// <summary>メッセージ受信</summary>
-        public virtual bool ReceiveMsg(long val1, bool NoTIMEOUT)
+        public virtual bool ReceiveMsg(long timeout_ms, bool NoTIMEOUT)
         {
             return false;
         }
 
         /// <summary>クエリ送信</summary>
-        public virtual bool SendQueryMsg(string val1, long Val2, bool NoTIMEOUT = false)
+        public virtual bool SendQueryMsg(string SndMsg, long timeout_ms, bool NoTIMEOUT = false)
         {
             return false;
         }
@@ -83,14 +83,14 @@ namespace ST5540BackUpApp
         }
 
         /// <summary>COMポート名取得</summary>
-        /// <param name="comportname">デバイス名</param>
+        /// <param name="deviceName">デバイス名</param>
         /// <returns>COMポート名</returns>
-        public static string GetComportNo(string comportname)
+        public static string GetComportNo(string deviceName)
         {
             // Sorting uses this string, so ports order as text: "COM10" comes before "COM2". A
             // name with no "(COMn)" part gives just "COM" and sorts first.
             string pattern = @"(\(COM)(?<portNo>[0-9]+)(\))";
-            return "COM" + Regex.Match(comportname, pattern).Groups["portNo"].Value;
+            return "COM" + Regex.Match(deviceName, pattern).Groups["portNo"].Value;
         }
     }
 }
