@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO.Ports;
 using System.Linq;
 using System.Management;
 using System.Text.RegularExpressions;

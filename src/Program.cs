@@ -1,4 +1,3 @@
-using ST5540BackUpApp;
 using System;
 using System.Windows.Forms;
 

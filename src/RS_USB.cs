@@ -97,7 +97,7 @@ namespace ST5540BackUpApp
             bool received = false;
             string buffer = "";
             var msgBuilder = new System.Text.StringBuilder();
-            Stopwatch oStopWatch = new System.Diagnostics.Stopwatch();
+            Stopwatch oStopWatch = new Stopwatch();
 
             try
             {
