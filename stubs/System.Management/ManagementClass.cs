@@ -24,13 +24,9 @@ namespace System.Management
             var devices = new List<ManagementObject>();
             foreach (string entry in Directory.GetFileSystemEntries(".", "COM*"))
             {
-                string target = Path.GetFullPath(entry);
                 var buffer = new byte[4096];
                 int length = readlink(entry, buffer, buffer.Length);
-                if (length >= 0)
-                {
-                    target = Encoding.UTF8.GetString(buffer, 0, length);
-                }
+                string target = length >= 0 ? Encoding.UTF8.GetString(buffer, 0, length) : Path.GetFullPath(entry);
                 devices.Add(new ManagementObject(target + " (" + Path.GetFileName(entry) + ")"));
             }
             return devices.ToArray();
